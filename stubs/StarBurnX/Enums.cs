@@ -1,0 +1,75 @@
+// Stand-in for the StarBurnX COM burning engine: the enumerations its callers use. The values are
+// the stand-in's own; the disc type bits follow the masks the program tests.
+namespace RocketDivision.StarBurnX
+{
+    public enum STARBURN_RESULT_CODES
+    {
+        SB_SUCCESS = 0,
+        BURN_RESULT_OK = 0,
+        SB_E_NO_DISC = unchecked((int)0x80041001),
+        SB_E_DISC_NOT_WRITABLE = unchecked((int)0x80041002),
+        SB_E_FREESPACE_POLICY = unchecked((int)0x80041003),
+        SB_E_INVALID_DVD_STRUCTURE = unchecked((int)0x80041004),
+        SB_E_FAIL_VERIFY = unchecked((int)0x80041005),
+        SB_E_CANCELLED = unchecked((int)0x80041006),
+        SB_E_READ_SOURCE = unchecked((int)0x80041007),
+        FS_E_NAME_TOO_LONG = unchecked((int)0x80042001),
+        FS_E_FILE_TOO_BIG = unchecked((int)0x80042002),
+    }
+
+    public enum STARBURN_DISC_TYPE
+    {
+        STARBURN_DISC_TYPE_NONE = 0,
+        STARBURN_DISC_TYPE_CDROM = 2,
+        STARBURN_DISC_TYPE_CDR = 4,
+        STARBURN_DISC_TYPE_CDRW = 8,
+        STARBURN_DISC_TYPE_DVDROM = 128,
+        STARBURN_DISC_TYPE_DVDRAM = 256,
+        STARBURN_DISC_TYPE_DVDR = 512,
+        STARBURN_DISC_TYPE_DVDRW_RO = 1024,
+        STARBURN_DISC_TYPE_DVDRW_SR = 2048,
+        STARBURN_DISC_TYPE_DVDPLUSR = 4096,
+        STARBURN_DISC_TYPE_DVDPLUSRW = 8192,
+        STARBURN_DISC_TYPE_DVDPLUSR_DL = 16384,
+        STARBURN_DISC_TYPE_DVDR_DL = 32768,
+        STARBURN_DISC_TYPE_HDDVDROM = 65536,
+        STARBURN_DISC_TYPE_HDDVDR = 131072,
+        STARBURN_DISC_TYPE_HDDVDRW = 262144,
+        STARBURN_DISC_TYPE_HDDVDRW_DL = 524288,
+        STARBURN_DISC_TYPE_HDDVDR_DL = 1048576,
+        STARBURN_DISC_TYPE_BDROM = 2097152,
+        STARBURN_DISC_TYPE_BDR = 4194304,
+        STARBURN_DISC_TYPE_BDRE = 8388608,
+        STARBURN_DISC_TYPE_BDRE_DL = 16777216,
+        STARBURN_DISC_TYPE_BDR_DL = 33554432,
+    }
+
+    public enum STARBURN_DISC_FILESYSTEM
+    {
+        STARBURN_DISC_FILESYSTEM_UNKNOWN,
+        STARBURN_DISC_FILESYSTEM_ISO9660,
+        STARBURN_DISC_FILESYSTEM_ISO9660_JOLIET,
+        STARBURN_DISC_FILESYSTEM_UDF,
+    }
+
+    public enum STARBURN_DISC_STATUS
+    {
+        STARBURN_DISC_STATUS_BLANK,
+        STARBURN_DISC_STATUS_OPEN,
+        STARBURN_DISC_STATUS_CLOSED,
+    }
+
+    public enum STARBURN_DISC_PROTECTION_SYSTEM
+    {
+        STARBURN_DISC_PROTECTION_SYSTEM_NONE,
+        STARBURN_DISC_PROTECTION_SYSTEM_CSS,
+        STARBURN_DISC_PROTECTION_SYSTEM_CPRM,
+    }
+
+    public enum STARBURN_TRACK_MODE
+    {
+        STARBURN_TRACK_MODE_UNKNOWN,
+        STARBURN_TRACK_MODE_MODE1,
+        STARBURN_TRACK_MODE_MODE2,
+    }
+}
