@@ -43,6 +43,8 @@ namespace CDBurnerXP
                     return new DiscInfoDialog { DriveLetter = argument };
                 case "driveinfo":
                     return new DriveInfoDialog(BurningEngine.GetStarBurnDriveByLetter(argument));
+                case "":
+                    return new BurnVideoDvdDialog();
                 default:
                     return null;
             }

@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CDBurnerXP.Burning;
+using CDBurnerXP.Net;
 using RocketDivision.StarBurnX;
 
 namespace CDBurnerXP.Forms
@@ -39,6 +40,13 @@ namespace CDBurnerXP.Forms
         /// Whether inserted media may be imported automatically; dialogs that burn turn it off.
         /// </summary>
         protected static bool m_AutoImportEnabled = true;
+
+        static BaseForm()
+        {
+            BurnErrorReport.Translation[BurnErrorReport.UIText.Title] = RM.GetString("An error occurred while burning");
+            BurnErrorReport.Translation[BurnErrorReport.UIText.Description] = RM.GetString("The burning process could not be completed.");
+            BurnErrorReport.Translation[BurnErrorReport.UIText.SendReport] = RM.GetString("Send an error report");
+        }
 
         public static TranslationManager RM
         {
@@ -147,6 +155,16 @@ namespace CDBurnerXP.Forms
 
             MessageBox.Show(owner, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return true;
+        }
+
+        /// <summary>
+        /// Tells that the chosen write speed cannot be used; true when the user goes on at the
+        /// maximum speed.
+        /// </summary>
+        public static bool HandleStarBurnSpeedError(IWin32Window owner, COMException ex, string writeSpeed)
+        {
+            return MessageBox.Show(owner, FormatTranslation("The write speed {0} cannot be used ({1}). Do you want to burn at the maximum speed?", writeSpeed, ex.Message),
+                Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes;
         }
     }
 }

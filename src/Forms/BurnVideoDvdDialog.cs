@@ -280,6 +280,71 @@ namespace CDBurnerXP.Forms
       }
     }
 
+    private void bSaveAsIso_Click(object sender, EventArgs e)
+    {
+      filesToVerify = 0;
+      long fileSize;
+      if (!TryGetFileSize(out fileSize))
+        return;
+
+      using (SaveFileDialog dialog = new SaveFileDialog())
+      {
+        dialog.Filter = RM.GetString("ISO images (*.iso)|*.iso");
+        dialog.InitialDirectory = ApplicationSettings.DataSaveISOPath;
+        dialog.FileName = (string.IsNullOrEmpty(txtDiscName.Text) ? "VIDEO_DVD" : txtDiscName.Text) + ".iso";
+        if (dialog.ShowDialog(this) != DialogResult.OK)
+          return;
+
+        string folder = Path.GetDirectoryName(dialog.FileName);
+        if (!DiskSpaceRequiredDialog.Show(this, fileSize, folder))
+          return;
+        ApplicationSettings.DataSaveISOPath = folder;
+
+        CreateVideoBurner();
+        m_StartTime = DateTime.Now;
+        tmrElapsed.Enabled = true;
+        PrepareUiForWork();
+        m_Status = Status.Burning;
+        lblStatus.Text = RM.GetString("Status: Saving image...");
+        lvwStatus.AddItem(CDBurnerXP.Controls.LogListView.LogType.Information, FormatTranslation("Saving the image to {0}", dialog.FileName));
+        Thread thread = new Thread(SaveImageThread);
+        thread.Start(new string[] { dialog.FileName, txtDiscName.Text });
+      }
+    }
+
+    // on second thread
+    private void SaveImageThread(object fileAndDiscName)
+    {
+      string[] arguments = (string[])fileAndDiscName;
+      try
+      {
+        cancelled = false;
+        videoDvdBurner.SaveImageFile(arguments[0], arguments[1], string.Empty, string.Empty);
+      }
+      catch (COMException ex)
+      {
+        this.Invoke(new MethodInvoker(() => HandleError(ex)));
+      }
+      finally
+      {
+        this.BeginInvoke(new MethodInvoker(() => HandleImageComplete(arguments[0])));
+      }
+    }
+
+    private void HandleImageComplete(string fileName)
+    {
+      tmrElapsed.Enabled = false;
+      // A failed image has been reported and the UI reset by the error handler.
+      if (videoDvdBurner.LastErrorCode != STARBURN_RESULT_CODES.BURN_RESULT_OK)
+        return;
+
+      string message = FormatTranslation("The image has been saved to {0}.", fileName);
+      lvwStatus.AddItem(CDBurnerXP.Controls.LogListView.LogType.Information, message);
+      ResetUiAfterWork();
+      if (!cancelled)
+        Windows.Forms.TaskDialog.ShowOptionalMessageBox(this, "VideoImageSaved", Application.ProductName, "", message, Windows.Forms.eTaskDialogButtons.OK, Windows.Forms.eSysIcons.Information);
+    }
+
     protected override bool OneTimeInitialisationBeforeBurn()
     {
       base.OneTimeInitialisationBeforeBurn();
@@ -347,6 +412,25 @@ namespace CDBurnerXP.Forms
       // The disc name is passed as the thread argument so the worker thread never reads the text
       // box itself.
       thread.Start(this.txtDiscName.Text);
+    }
+
+    /// <summary>
+    /// Creates the burner for the chosen drive, speed, VIDEO_TS folder and options. Its progress
+    /// reaches the dialog on the UI thread, and its verification pass sets the status to
+    /// Verifying.
+    /// </summary>
+    private void CreateVideoBurner()
+    {
+      videoDvdBurner = new DvdVideoBurner();
+      videoDvdBurner.Drive = StarBurnDevice;
+      videoDvdBurner.WriteSpeed = writeSpeed;
+      videoDvdBurner.VideoDirectory = VideoTSFolder;
+      videoDvdBurner.VerifyData = chkVerify.Checked;
+      videoDvdBurner.Padding = chkPadSize.Checked;
+      videoDvdBurner.DoubleLayerCompatibleMode = chkDoubleLayerCompatible.Checked;
+      videoDvdBurner.PatchingIFOBUP = chkModifyFiles.Checked;
+      videoDvdBurner.OnProgress += (percent, timeRemaining) => BeginInvoke(new MethodInvoker(() => DvdBurnerOnProgress(percent, timeRemaining)));
+      videoDvdBurner.OnVerifyProgress += percent => BeginInvoke(new MethodInvoker(() => DvdBurnerOnVerifyProgress(percent)));
     }
 
     /// <summary>
@@ -610,6 +694,17 @@ namespace CDBurnerXP.Forms
 
       // Update the titlebar with the burn progress
       SetTitle(FormatTranslation("{0}% Burning To Media - [{1}]", percent, (string.IsNullOrEmpty(txtDiscName.Text) ? RM.GetString("Video DVD") : txtDiscName.Text)));
+    }
+
+    private void DvdBurnerOnVerifyProgress(int percent)
+    {
+      if (m_Status != Status.Verifying)
+      {
+        m_Status = Status.Verifying;
+        lblStatus.Text = RM.GetString("Status: Verifying disc...");
+        lvwStatus.AddItem(CDBurnerXP.Controls.LogListView.LogType.Information, FormatTranslation("Verifying {0} files...", filesToVerify));
+      }
+      prgProgress.Value = percent;
     }
 
     # endregion

@@ -76,6 +76,19 @@ namespace RocketDivision.StarBurnX
             return int.TryParse(Get(values, key, null), out result) ? result : defaultValue;
         }
 
+        /// <summary>Rewrites the given keys of a description file, keeping the other lines.</summary>
+        internal static void WriteValues(string file, Dictionary<string, string> changes)
+        {
+            var lines = new List<string>();
+            foreach (var value in ReadValues(file))
+                if (!changes.ContainsKey(value.Key))
+                    lines.Add(value.Key + "=" + value.Value);
+            foreach (var change in changes)
+                if (change.Value != null)
+                    lines.Add(change.Key + "=" + change.Value);
+            File.WriteAllLines(file, lines.ToArray());
+        }
+
         internal static COMException Error(STARBURN_RESULT_CODES code, string message)
         {
             return new COMException(message, (int)code);
@@ -118,6 +131,25 @@ namespace RocketDivision.StarBurnX
         public string MediumFolder
         {
             get { return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(descriptionFile), System.IO.Path.GetFileNameWithoutExtension(descriptionFile)); }
+        }
+
+        /// <summary>
+        /// The write speeds (KB/s) the drive offers for the inserted medium: multiples of the
+        /// medium's 1x speed (CD or DVD) up to the drive's maximum; none without a medium.
+        /// </summary>
+        public int[] WriteSpeeds
+        {
+            get
+            {
+                var speeds = new List<int>();
+                discInfo.Refresh();
+                int type = discInfo.DiscType;
+                int baseSpeed = (type & 126) != 0 ? 176 : 1385;
+                foreach (int factor in new[] { 1, 2, 4, 6, 8, 12, 16, 24, 32, 48, 52 })
+                    if (type != 0 && factor * baseSpeed <= driveInfo.MaxWriteSpeed)
+                        speeds.Add(factor * baseSpeed);
+                return speeds.ToArray();
+            }
         }
 
         public void Eject()
