@@ -289,7 +289,7 @@ namespace CDBurnerXP.Forms
 
       using (SaveFileDialog dialog = new SaveFileDialog())
       {
-        dialog.Filter = RM.GetString("ISO images (*.iso)|*.iso");
+        dialog.Filter = RM.GetString("ISO images") + " (*.iso)|*.iso";
         dialog.InitialDirectory = ApplicationSettings.DataSaveISOPath;
         dialog.FileName = (string.IsNullOrEmpty(txtDiscName.Text) ? "VIDEO_DVD" : txtDiscName.Text) + ".iso";
         if (dialog.ShowDialog(this) != DialogResult.OK)
@@ -340,9 +340,9 @@ namespace CDBurnerXP.Forms
 
       string message = FormatTranslation("The image has been saved to {0}.", fileName);
       lvwStatus.AddItem(CDBurnerXP.Controls.LogListView.LogType.Information, message);
-      ResetUiAfterWork();
       if (!cancelled)
         Windows.Forms.TaskDialog.ShowOptionalMessageBox(this, "VideoImageSaved", Application.ProductName, "", message, Windows.Forms.eTaskDialogButtons.OK, Windows.Forms.eSysIcons.Information);
+      ResetUiAfterWork();
     }
 
     protected override bool OneTimeInitialisationBeforeBurn()
