@@ -21,7 +21,7 @@ namespace CDBurnerXP
             Form form = CreateForm(args);
             if (form == null)
             {
-                Console.Error.WriteLine("Usage: CsLib.exe [discinfo E: | driveinfo [E:]]");
+                Console.Error.WriteLine("Usage: CsLib.exe [discinfo E: | driveinfo [E:]]  (no argument: burn a video DVD)");
                 return 2;
             }
 
