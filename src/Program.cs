@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using CDBurnerXP.Burning;
 using CDBurnerXP.Forms;
+using RocketDivision.StarBurnX;
 
 namespace CDBurnerXP
 {
@@ -21,11 +22,18 @@ namespace CDBurnerXP
             Form form = CreateForm(args);
             if (form == null)
             {
-                Console.Error.WriteLine("Usage: CsLib.exe [discinfo E: | driveinfo [E:]]  (no argument: burn a video DVD)");
+                Console.Error.WriteLine("Usage: CsLib.exe [discinfo E: | driveinfo [E:] | filesystem <folder>]  (no argument: burn a video DVD)");
                 return 2;
             }
 
-            Application.Run(form);
+            // The dialogs are modal, as the main window opens them.
+            form.ShowDialog();
+            FileSystemDialog fileSystemDialog = form as FileSystemDialog;
+            if (fileSystemDialog != null)
+            {
+                ApplicationSettings.DataFileSystemType = (int)fileSystemDialog.DataImage.FileSystemType;
+                ApplicationSettings.DataUdfVersion = (int)fileSystemDialog.DataImage.FileSystemVersion;
+            }
             ApplicationSettings.Save();
             return 0;
         }
@@ -43,11 +51,28 @@ namespace CDBurnerXP
                     return new DiscInfoDialog { DriveLetter = argument };
                 case "driveinfo":
                     return new DriveInfoDialog(BurningEngine.GetStarBurnDriveByLetter(argument));
+                case "filesystem":
+                    return CreateFileSystemDialog(argument);
                 case "":
                     return new BurnVideoDvdDialog();
                 default:
                     return null;
             }
+        }
+
+        /// <summary>
+        /// The file system dialog for a data disc holding the folder's files, in the file system
+        /// and UDF version of the settings; Main keeps the dialog's choice in them.
+        /// </summary>
+        private static Form CreateFileSystemDialog(string folder)
+        {
+            var dataImage = new GenericDataBurner(ApplicationSettings.DataFileSystemType == (int)GenericDataBurner.FileSystem.IsoJoliet
+                ? GenericDataBurner.FileSystem.IsoJoliet : GenericDataBurner.FileSystem.Udf);
+            if (ApplicationSettings.DataUdfVersion >= 0)
+                dataImage.FileSystemVersion = (STARBURN_UDF_VERSION)ApplicationSettings.DataUdfVersion;
+            dataImage.DataBurner.AddFolderToFolder(string.Empty, folder);
+
+            return new FileSystemDialog { DataImage = dataImage };
         }
     }
 }

@@ -148,8 +148,6 @@ namespace CDBurnerXP.Forms
                 message = FormatTranslation("There is no disc in drive {0}. Please insert a disc and try again.", driveLetter);
             else if (ex.IsError(STARBURN_RESULT_CODES.SB_E_DISC_NOT_WRITABLE))
                 message = FormatTranslation("The disc in drive {0} cannot be written. Please insert a writable disc and try again.", driveLetter);
-            else if (ex.IsError(STARBURN_RESULT_CODES.FS_E_NAME_TOO_LONG) || ex.IsError(STARBURN_RESULT_CODES.FS_E_FILE_TOO_BIG))
-                message = ex.Message;
             else
                 return false;
 

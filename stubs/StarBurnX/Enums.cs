@@ -72,4 +72,14 @@ namespace RocketDivision.StarBurnX
         STARBURN_TRACK_MODE_MODE1,
         STARBURN_TRACK_MODE_MODE2,
     }
+
+    public enum STARBURN_UDF_VERSION
+    {
+        STARBURN_UDF_VERSION_1_02,
+        STARBURN_UDF_VERSION_1_50,
+        STARBURN_UDF_VERSION_2_00,
+        STARBURN_UDF_VERSION_2_01,
+        STARBURN_UDF_VERSION_2_50,
+        STARBURN_UDF_VERSION_2_60,
+    }
 }
