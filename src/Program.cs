@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using CDBurnerXP.Burning;
 using CDBurnerXP.Forms;
@@ -22,7 +23,7 @@ namespace CDBurnerXP
             Form form = CreateForm(args);
             if (form == null)
             {
-                Console.Error.WriteLine("Usage: CsLib.exe [discinfo E: | driveinfo [E:] | filesystem <folder>]  (no argument: burn a video DVD)");
+                Console.Error.WriteLine("Usage: CsLib.exe [discinfo E: | driveinfo [E:] | filesystem <folder> | identify <audio files...>]  (no argument: burn a video DVD)");
                 return 2;
             }
 
@@ -51,6 +52,11 @@ namespace CDBurnerXP
                     return new DiscInfoDialog { DriveLetter = argument };
                 case "driveinfo":
                     return new DriveInfoDialog(BurningEngine.GetStarBurnDriveByLetter(argument));
+                case "identify":
+                    var tracks = new List<AudioTrack>();
+                    for (int i = 1; i < args.Length; i++)
+                        tracks.Add(new AudioTrack(args[i]));
+                    return new IdentifyingAudioTracks(tracks);
                 case "filesystem":
                     return CreateFileSystemDialog(argument);
                 case "":

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using CDBurnerXP.Forms;
 using RocketDivision.StarBurnX;
+using Un4seen.Bass;
 
 namespace CDBurnerXP.Burning
 {
@@ -10,6 +12,19 @@ namespace CDBurnerXP.Burning
     /// </summary>
     public static class BurningEngine
     {
+        private static bool m_BassInitialised;
+
+        /// <summary>
+        /// Starts the audio library for decoding (on its "no sound" device), once.
+        /// </summary>
+        public static void InitialiseBass()
+        {
+            if (!m_BassInitialised)
+            {
+                m_BassInitialised = Bass.BASS_Init(0, 44100, BASSInit.BASS_DEVICE_DEFAULT, IntPtr.Zero);
+            }
+        }
+
         public static IList<Drive> Drives
         {
             get { return DriveFolder.Drives; }
