@@ -41,11 +41,18 @@ namespace CDBurnerXP.Forms
         /// </summary>
         protected static bool m_AutoImportEnabled = true;
 
+        /// <summary>
+        /// The texts that the library classes are given before use.
+        /// </summary>
         static BaseForm()
         {
             BurnErrorReport.Translation[BurnErrorReport.UIText.Title] = RM.GetString("An error occurred while burning");
             BurnErrorReport.Translation[BurnErrorReport.UIText.Description] = RM.GetString("The burning process could not be completed.");
             BurnErrorReport.Translation[BurnErrorReport.UIText.SendReport] = RM.GetString("Send an error report");
+            FileTooBigException.MessageText = RM.GetString("The file is too big for the file system.");
+            FileNameTooLongException.MessageText = RM.GetString("The name is longer than the file system allows ({0} characters).");
+            RemainingCalculator.MinutesString = RM.GetString("{0:0} minutes");
+            RemainingCalculator.MinuteString = RM.GetString("{0:0} minute");
         }
 
         public static TranslationManager RM

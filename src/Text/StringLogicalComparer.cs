@@ -93,9 +93,44 @@ namespace CDBurnerXP.Text
 				return StrCmpLogicalW(s1, s2);
 			}
 
-			// Without StrCmpLogicalW this is a culture-sensitive text comparison, so 'Book 10'
-			// sorts before 'Book 2'.
-			return s1.CompareTo(s2);
+			// Without StrCmpLogicalW (e.g. on Linux) the same order is made here: runs of digits
+			// compare by their value, the text between them culture-sensitively and ignoring case.
+			return CompareLogical(s1, s2);
+		}
+
+		private static int CompareLogical(string s1, string s2)
+		{
+			int i = 0, j = 0;
+			while (i < s1.Length && j < s2.Length)
+			{
+				bool digits = char.IsDigit(s1[i]);
+				if (digits != char.IsDigit(s2[j]))
+				{
+					return digits ? -1 : 1;
+				}
+
+				int start1 = i, start2 = j;
+				while (i < s1.Length && char.IsDigit(s1[i]) == digits) i++;
+				while (j < s2.Length && char.IsDigit(s2[j]) == digits) j++;
+				string part1 = s1.Substring(start1, i - start1), part2 = s2.Substring(start2, j - start2);
+
+				int result;
+				if (digits)
+				{
+					part1 = part1.TrimStart('0');
+					part2 = part2.TrimStart('0');
+					result = part1.Length != part2.Length ? part1.Length - part2.Length : string.CompareOrdinal(part1, part2);
+				}
+				else
+				{
+					result = string.Compare(part1, part2, StringComparison.CurrentCultureIgnoreCase);
+				}
+				if (result != 0)
+				{
+					return Math.Sign(result);
+				}
+			}
+			return Math.Sign((s1.Length - i) - (s2.Length - j));
 		}
 	}
 }
