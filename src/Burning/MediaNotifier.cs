@@ -31,6 +31,7 @@ namespace CDBurnerXP.Burning
         {
             if (!Enabled || !Monitor.TryEnter(m_Lock))
                 return;
+            var changedMedia = new List<DiscInfo>();
             try
             {
                 foreach (Drive drive in BurningEngine.Drives)
@@ -47,26 +48,40 @@ namespace CDBurnerXP.Burning
 
                     string mediumState = discInfo.DiscType + "|" + discInfo.DiscLabel + "|" + discInfo.Status + "|" + discInfo.UsedSize + "|" + discInfo.TotalSize;
                     string lastState;
-                    bool changed = m_States.TryGetValue(drive, out lastState) && lastState != mediumState;
+                    if (m_States.TryGetValue(drive, out lastState) && lastState != mediumState)
+                        changedMedia.Add(discInfo);
                     m_States[drive] = mediumState;
-                    if (changed)
-                    {
-                        OnMediaChanged(discInfo);
-                    }
                 }
             }
             finally
             {
                 Monitor.Exit(m_Lock);
             }
+
+            // Raised outside the lock, so that a handler waiting for its window holds up no
+            // later look at the drives.
+            foreach (DiscInfo discInfo in changedMedia)
+            {
+                OnMediaChanged(discInfo);
+            }
         }
 
         private static void OnMediaChanged(DiscInfo discInfo)
         {
             MediaInfoLoadedHandler handler = AnyMediaInfoLoaded;
-            if (handler != null)
+            try
             {
-                handler(discInfo);
+                if (handler != null)
+                {
+                    handler(discInfo);
+                }
+            }
+            catch (ObjectDisposedException)
+            {
+                // A window closed while it was being told.
+            }
+            catch (InvalidOperationException)
+            {
             }
 
             var forms = new List<Form>();
