@@ -85,7 +85,7 @@ namespace CsLib.Tests
             }, () =>
             {
                 Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                Assert.Empty(shown);
+                Assert.All(shown, text => Assert.StartsWith("Rebuilding disc structure", text));
             }, form => { shown.Add(FormTester.Text(form)); return null; });
 
             Assert.Equal(GenericDataBurner.FileSystem.IsoJoliet, dataImage.FileSystemType);

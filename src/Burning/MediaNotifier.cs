@@ -16,16 +16,22 @@ namespace CDBurnerXP.Burning
     /// </summary>
     public static class MediaNotifier
     {
+        private static bool m_Enabled = true;
         private static readonly Dictionary<Drive, string> m_States = new Dictionary<Drive, string>();
-        private static readonly System.Threading.Timer m_Timer = new System.Threading.Timer(Poll, null, 0, 1500);
         private static readonly object m_Lock = new object();
+        // Started after the fields above, which it uses.
+        private static readonly System.Threading.Timer m_Timer = new System.Threading.Timer(Poll, null, 0, 1500);
 
         /// <summary>
         /// Raised off the UI thread with the drive's new disc information.
         /// </summary>
         public static event MediaInfoLoadedHandler AnyMediaInfoLoaded;
 
-        public static bool Enabled { get; set; } = true;
+        public static bool Enabled
+        {
+            get { return m_Enabled; }
+            set { m_Enabled = value; }
+        }
 
         private static void Poll(object state)
         {

@@ -35,8 +35,21 @@ namespace RocketDivision.StarBurnX
         public int DVDRegionMask { get; private set; }
         public List<Session> Sessions { get; private set; }
 
-        /// <summary>Rereads the medium.</summary>
+        /// <summary>Rereads the medium; a description that cannot be read (e.g. while it is being
+        /// written) is an engine error, as an unreadable disc is.</summary>
         public void Refresh()
+        {
+            try
+            {
+                Read();
+            }
+            catch (Exception ex) when (ex is IOException || ex is FormatException || ex is ArgumentException || ex is IndexOutOfRangeException || ex is OverflowException)
+            {
+                throw DriveFolder.Error(STARBURN_RESULT_CODES.SB_E_NO_DISC, "The disc cannot be read: " + ex.Message);
+            }
+        }
+
+        private void Read()
         {
             var sessions = new List<Session>();
             if (!File.Exists(drive.MediumFile))
