@@ -49,11 +49,6 @@ namespace CDBurnerXP.IO
         {
         }
 
-        public string FileName
-        {
-            get { return m_Path; }
-        }
-
         private Dictionary<string, string> GetSection(string name)
         {
             Dictionary<string, string> section;

@@ -26,7 +26,6 @@ namespace RocketDivision.StarBurnX
         public long TotalSize { get; private set; }
         /// <summary>In blocks.</summary>
         public long UsedSize { get; private set; }
-        public long FreeSize { get { return TotalSize - UsedSize; } }
         public string DiscLabel { get; private set; }
         public STARBURN_DISC_FILESYSTEM FileSystem { get; private set; }
         public bool IsDiscBootable { get; private set; }

@@ -157,11 +157,6 @@ namespace RocketDivision.StarBurnX
             TrayOpen = true;
         }
 
-        public void CloseTray()
-        {
-            TrayOpen = false;
-        }
-
         public void LockTray()
         {
             TrayLocked = true;
