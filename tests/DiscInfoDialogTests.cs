@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using CDBurnerXP.Burning;
 using CDBurnerXP.Forms;
+using RocketDivision.StarBurnX;
 using Xunit;
 
 namespace CsLib.Tests
@@ -19,6 +22,18 @@ namespace CsLib.Tests
         private static bool Refreshed(DiscInfoDialog dialog)
         {
             return FormTester.Field<Button>(dialog, "bRefreshDisc").Enabled && FormTester.Field<TreeView>(dialog, "tvInfo").Nodes.Count > 0;
+        }
+
+        /// <summary>
+        /// Whether the media notifier has taken its first look at the drive; it notices only
+        /// changes after that.
+        /// </summary>
+        private static bool NotifierHasSeen(string driveLetter)
+        {
+            object sync = typeof(MediaNotifier).GetField("m_Lock", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var states = (Dictionary<Drive, string>)typeof(MediaNotifier).GetField("m_States", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            lock (sync)
+                return states.Keys.Any(drive => drive.DriveLetter == driveLetter);
         }
 
         private static List<string> Lines(TreeNodeCollection nodes)
@@ -80,7 +95,7 @@ namespace CsLib.Tests
             {
                 FormTester.ShowUntil(dialog, () =>
                 {
-                    if (!changed && Refreshed(dialog))
+                    if (!changed && Refreshed(dialog) && NotifierHasSeen("G:"))
                     {
                         changed = true;
                         File.WriteAllText(medium, "type=4\ncapacity=359846\nlabel=NEWDISC\nstatus=open\nfilesystem=joliet\n");
