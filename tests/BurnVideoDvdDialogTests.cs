@@ -142,12 +142,18 @@ namespace CsLib.Tests
             Assert.True(File.Exists(Path.Combine(TestDrives.Folder, "G", "VIDEO_TS", "VIDEO_TS.IFO")));
         }
 
-        [Fact]
-        public void CancelAsksAndStopsTheBurn()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CancelAsksAndStopsTheBurn(bool verify)
         {
             File.WriteAllBytes(Path.Combine(VideoFolder, "VTS_01_2.VOB"), new byte[3000000]);
             bool cancelled = false;
-            Burn(dialog => Get<SpeedSelect>(dialog, "cdbSpeed").SetLastWriteSpeed = 1385, "cmdStartBurn", form => "Yes", dialog =>
+            Burn(dialog =>
+            {
+                Get<SpeedSelect>(dialog, "cdbSpeed").SetLastWriteSpeed = 1385;
+                Get<CheckBox>(dialog, "chkVerify").Checked = verify;
+            }, "cmdStartBurn", form => FormTester.Text(form).StartsWith("Are you sure") ? "Yes" : "OK", dialog =>
             {
                 Assert.Contains("Burning was cancelled by the user, aborting please wait", Log(dialog));
                 Assert.Contains(string.Format("Burn process started at 1x ({0:0,0} KB/s)", 1385), Log(dialog));
@@ -162,6 +168,7 @@ namespace CsLib.Tests
 
             Assert.Single(shown);
             Assert.Equal("Are you sure that you want to cancel the current burning process?", shown[0]);
+            Assert.Contains("status=blank", File.ReadAllText(medium));
             Assert.False(File.Exists(Path.Combine(TestDrives.Folder, "G", "VIDEO_TS", "VTS_01_2.VOB")) && new FileInfo(Path.Combine(TestDrives.Folder, "G", "VIDEO_TS", "VTS_01_2.VOB")).Length == 3000000);
         }
 

@@ -2,7 +2,8 @@
 // (and AUDIO_TS) folder onto the medium's folder at the chosen speed and closes the disc; Verify
 // compares the medium with the source; SaveImageFile writes an ISO 9660/Joliet image with
 // DiscUtils. Errors are COMExceptions whose HRESULT is the STARBURN_RESULT_CODES value. Cancel
-// stops the running pass, which then returns normally.
+// stops the running pass, which then returns normally, and stays in force until the next Burn or
+// SaveImageFile, so a Verify after a cancelled Burn returns at once.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -53,6 +54,7 @@ namespace RocketDivision.StarBurnX
 
         public virtual void Burn(bool TestBurn, string VolumeName, string PublisherName, string ApplicationName)
         {
+            cancelled = false;
             Run(() =>
             {
                 List<KeyValuePair<string, string>> files = SourceFiles();
@@ -116,6 +118,8 @@ namespace RocketDivision.StarBurnX
         {
             Run(() =>
             {
+                if (cancelled)
+                    return;
                 List<KeyValuePair<string, string>> files = SourceFiles();
                 OnVerifyProgress?.Invoke(0);
                 for (int i = 0; i < files.Count; i++)
@@ -132,6 +136,7 @@ namespace RocketDivision.StarBurnX
 
         public virtual void SaveImageFile(string FileName, string VolumeName, string PublisherName, string ApplicationName)
         {
+            cancelled = false;
             Run(() =>
             {
                 var builder = new CDBuilder { UseJoliet = true, VolumeIdentifier = string.IsNullOrEmpty(VolumeName) ? "DVD_VIDEO" : VolumeName };
@@ -155,7 +160,6 @@ namespace RocketDivision.StarBurnX
         /// <summary>Runs a pass, keeping its result code for LastErrorCode.</summary>
         private void Run(Action pass)
         {
-            cancelled = false;
             try
             {
                 pass();
