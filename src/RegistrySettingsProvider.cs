@@ -51,7 +51,9 @@ namespace CDBurnerXP
 
 			for (int i = 0; i < path.Length - 1; i++)
 			{
+				RegistryKey parentKey = key;
 				key = key.CreateSubKey(path[i]);
+				parentKey.Close();
 			}
 
 			return key;
@@ -65,7 +67,8 @@ namespace CDBurnerXP
 		{
 			// The last element of path is the value name and the ones before it are subkeys, so
 			// ("Burn", "Speed") reads value Speed from HKCU\baseKey\Burn.
-			return this.GetSettingsRegistryKey(path).GetValue(path[path.Length - 1]);
+			using (RegistryKey key = this.GetSettingsRegistryKey(path))
+				return key.GetValue(path[path.Length - 1]);
 		}
 
 		/// <summary>
@@ -79,7 +82,8 @@ namespace CDBurnerXP
 			{
 				// The value is always written as a string. Only access-denied errors are logged
 				// and swallowed; others reach the caller.
-				this.GetSettingsRegistryKey(path).SetValue(path[path.Length - 1], value);
+				using (RegistryKey key = this.GetSettingsRegistryKey(path))
+					key.SetValue(path[path.Length - 1], value);
 			}
 			catch (UnauthorizedAccessException ex)
 			{

@@ -202,16 +202,23 @@ namespace CsLib.Tests
                         return form is CDBurnerXP.Windows.Forms.TaskDialog ? "Close" : "OK";
                     }, () => handleError.Invoke(dialog, new object[] { new COMException("engine says no", (int)code) }));
                 }
-                Assert.Equal(new[] { "Verification failed", "Insufficient free space on disc", "DVD structure not valid", "engine says no" },
+                FormTester.WhileAnswering(form =>
+                {
+                    shown.Add(FormTester.Text(form));
+                    return "Close";
+                }, () => handleError.Invoke(dialog, new object[] { new IOException("the source cannot be read") }));
+                Assert.Equal(new[] { "Verification failed", "Insufficient free space on disc", "DVD structure not valid", "engine says no", "the source cannot be read" },
                     Log(dialog).Select(line => line.Substring("Error occured: ".Length)));
+                Assert.True(Get<Button>(dialog, "cmdStartBurn").Enabled);
             });
 
-            Assert.Equal(4, shown.Count);
+            Assert.Equal(5, shown.Count);
             Assert.Contains("verification of the burned data failed", shown[0]);
             Assert.Contains("not enough free space on the disc", shown[1]);
             Assert.Contains("The DVD structure is not valid", shown[2]);
             Assert.Contains("engine says no", shown[3]);
             Assert.DoesNotContain("Send an error report", shown[3]);
+            Assert.Contains("the source cannot be read", shown[4]);
         }
 
         [Fact]

@@ -115,5 +115,39 @@ namespace CsLib.Tests
                 File.WriteAllText(medium, blank);
             }
         }
+
+        [Fact]
+        public void KeepsItsDriveWhenAnotherDrivesMediumChanges()
+        {
+            string medium = Path.Combine(TestDrives.Folder, "G.medium");
+            string blank = File.ReadAllText(medium);
+            var dialog = Open("E:");
+            List<string> before = null;
+            bool told = false;
+            // Subscribed after the dialog, so it is told after the dialog's own handler has run.
+            MediaInfoLoadedHandler handler = discInfo => told |= discInfo.DiscLabel == "OTHERDRIVE";
+            MediaNotifier.AnyMediaInfoLoaded += handler;
+            try
+            {
+                FormTester.ShowUntil(dialog, () =>
+                {
+                    if (before == null && Refreshed(dialog) && NotifierHasSeen("G:"))
+                    {
+                        before = Lines(FormTester.Field<TreeView>(dialog, "tvInfo").Nodes);
+                        File.WriteAllText(medium, "type=4\ncapacity=359846\nlabel=OTHERDRIVE\nstatus=open\n");
+                    }
+                    return told;
+                }, () =>
+                {
+                    Assert.True(told);
+                    Assert.Equal(before, Lines(FormTester.Field<TreeView>(dialog, "tvInfo").Nodes));
+                });
+            }
+            finally
+            {
+                MediaNotifier.AnyMediaInfoLoaded -= handler;
+                File.WriteAllText(medium, blank);
+            }
+        }
     }
 }

@@ -46,8 +46,8 @@ namespace CDBurnerXP.Controls
 			{
 				return;
 			}
-			e.DrawFocusRectangle();
 			e.DrawBackground();
+			e.DrawFocusRectangle();
 			StringFormat stringFormat = new StringFormat();
 			stringFormat.FormatFlags = StringFormatFlags.NoClip;
 			stringFormat.LineAlignment = StringAlignment.Center;
@@ -61,7 +61,9 @@ namespace CDBurnerXP.Controls
 				stringFormat.Alignment = StringAlignment.Far;
 				// Right-to-left draws no icon but still reserves its width, trimmed from the right
 				// edge.
-				e.Graphics.DrawString(itemText, base.Font, new SolidBrush(e.ForeColor), new RectangleF((float)e.Bounds.X, (float)e.Bounds.Y, (float)(e.Bounds.Width - width), (float)e.Bounds.Height), stringFormat);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+					e.Graphics.DrawString(itemText, base.Font, brush, new RectangleF((float)e.Bounds.X, (float)e.Bounds.Y, (float)(e.Bounds.Width - width), (float)e.Bounds.Height), stringFormat);
+				stringFormat.Dispose();
 				return;
 			}
 			stringFormat.Alignment = StringAlignment.Near;
@@ -69,7 +71,9 @@ namespace CDBurnerXP.Controls
 			{
 				e.Graphics.DrawImageUnscaled(image, e.Bounds);
 			}
-			e.Graphics.DrawString(itemText, base.Font, new SolidBrush(e.ForeColor), new RectangleF((float)(e.Bounds.X + width), (float)e.Bounds.Y, (float)e.Bounds.Width, (float)e.Bounds.Height), stringFormat);
+			using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				e.Graphics.DrawString(itemText, base.Font, brush, new RectangleF((float)(e.Bounds.X + width), (float)e.Bounds.Y, (float)e.Bounds.Width, (float)e.Bounds.Height), stringFormat);
+			stringFormat.Dispose();
 		}
 	}
 }

@@ -570,9 +570,10 @@ namespace CDBurnerXP.Forms
       }
       finally
       {
-        this.BeginInvoke((MethodInvoker)HandleWriteComplete);
-        // The drive is unlocked whether the burn succeeded or not.
+        // The drive is unlocked whether the burn succeeded or not, before the completion
+        // handler ejects it or starts the next copy.
         BurningEngine.TryUnlock(videoDvdBurner.Drive);
+        this.BeginInvoke((MethodInvoker)HandleWriteComplete);
       }
     }
 

@@ -238,7 +238,8 @@ namespace CDBurnerXP.Forms
             prgProgress.ShowMarquee = false;
             prgProgress.Value = 0;
 
-            var comException = ex as COMException;
+            // Another error (e.g. an I/O error) is wrapped, so it reaches the error box.
+            var comException = ex as COMException ?? new COMException((ex as Exception)?.Message ?? Convert.ToString(ex), ex as Exception);
 
             // The specific result codes are checked before the general StarBurn handler, so these
             // three get their own message and skip the error report dialog.

@@ -58,10 +58,12 @@ namespace CDBurnerXP.Forms
 
         /// <summary>
         /// Raised for any drive's media load, possibly off the UI thread, so it is marshalled with
-        /// Invoke before the tree is rebuilt. It is not filtered by drive.
+        /// Invoke before the tree is rebuilt. Another drive's disc is left out.
         /// </summary>
         void MediaNotifier_AnyMediaInfoLoaded(DiscInfo discInfo)
         {
+            if (drive == null || discInfo != drive.DiscInfo)
+                return;
             Invoke(new MethodInvoker(delegate
             {
                 try

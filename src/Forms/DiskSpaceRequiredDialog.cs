@@ -157,9 +157,8 @@ namespace CDBurnerXP.Forms
                 // Do we possibly need to show the notification that the target drive with FAT32 file system cannot hold files greater than 4GB?
                 if (bytesRequired > fatMaxFileSize)
                 {
-                    // This uses the location argument, not TargetLocation, so a null location is
-                    // not replaced by the temp path here.
-                    string rootPath = Microsoft.Win32.Kernel32.GetVolumePathName(location);
+                    // TargetLocation, so a null location is the temp path that is checked.
+                    string rootPath = Microsoft.Win32.Kernel32.GetVolumePathName(dlg.TargetLocation);
 
                     // Get a list of all devices on the computer.
                     foreach (DriveInfo drvInfo in DriveInfo.GetDrives())

@@ -63,12 +63,13 @@ namespace CDBurnerXP.Forms
 
             /// <summary>
             /// StatusText starts empty so the info column never shows null. Status starts as None,
-            /// the default of the enum field.
+            /// so a row shows no icon until it is worked on.
             /// </summary>
             public ProgressAddingTrack(AudioTrack audioTrack)
             {
                 this.audioTrack = audioTrack;
                 StatusText = String.Empty;
+                Status = Status.None;
             }
         }
         #endregion

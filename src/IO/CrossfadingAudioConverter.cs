@@ -75,7 +75,7 @@ namespace CDBurnerXP.IO
         /// </summary>
         public string ToWav(string fileName, float secondsBegin, float secondsEnd)
         {
-            return ToWav(fileName, null, secondsBegin, secondsEnd)[0];
+            return ToWav(fileName, null, secondsBegin, secondsEnd)?.FirstOrDefault();
         }
 
         private void OnProgressChanged(float progress, object item)
@@ -98,7 +98,7 @@ namespace CDBurnerXP.IO
             nextTrackFileName = trackIndex < Items.Length - 1 ? Items[trackIndex + 1] : string.Empty;
             trackIndex++;
 
-            return ToWav(fileName, null, 0, 0)[0];
+            return ToWav(fileName, null, 0, 0)?.FirstOrDefault();
         }
 
         public string[] ToWav(string fileName, double[] splitPositions, float secondsPreGap, float secondsSilencePostGap)
@@ -234,7 +234,7 @@ namespace CDBurnerXP.IO
                 }
 
                 if (waveWriter != null)
-                    waveWriter.Write(pcmBuffer, 2352);
+                    waveWriter.Write(pcmBuffer, read);
 
                 // Based on the current track's position, so 90 s of 180 s gives 50.
                 var percentage = (int) (position/trackLength*100);
@@ -242,8 +242,12 @@ namespace CDBurnerXP.IO
                 oldPercentage = percentage;
             }
 
-            AddSilenceAndCloseWriter(waveWriter, mixerStream, secondsSilencePostGap);
-            resultFiles.Add(waveWriter.FileName);
+            // No file is open when no data came or every split position lies past the end.
+            if (waveWriter != null)
+            {
+                AddSilenceAndCloseWriter(waveWriter, mixerStream, secondsSilencePostGap);
+                resultFiles.Add(waveWriter.FileName);
+            }
 
             if (gain != null)
                 gain.Stop();

@@ -127,10 +127,10 @@ namespace CDBurnerXP.Printing
                 {
                     this.m_ImageInsidePath = value;
 
-                    if (m_Image != null)
-                        m_Image.Dispose();
+                    if (m_ImageInside != null)
+                        m_ImageInside.Dispose();
 
-                    m_Image = null;
+                    m_ImageInside = null;
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace CDBurnerXP.Printing
 
                 try
                 {
-                    return Image.FromFile(m_ImageInsidePath);
+                    return m_ImageInside = Image.FromFile(m_ImageInsidePath);
                 }
                 catch (Exception)
                 {
@@ -172,7 +172,7 @@ namespace CDBurnerXP.Printing
 
                 try
                 {
-                    return Image.FromFile(m_ImagePath);
+                    return m_Image = Image.FromFile(m_ImagePath);
                 }
                 catch (Exception)
                 {
@@ -438,6 +438,8 @@ namespace CDBurnerXP.Printing
 
             border.Dispose();
             line.Dispose();
+            format.Dispose();
+            ver_fnt.Dispose();
 
             // draw the file info
             // first 45 use 8, from 45 to 52 use 7, from 52 on use 6 as font size
@@ -454,7 +456,7 @@ namespace CDBurnerXP.Printing
         /// <param name="fileInfoHeight">calculated height of file-name area</param>
         /// <param name="startIndex">where to start with the files</param>
         /// <param name="fontSize">fontSize to be used</param>
-        /// <returns>number of files drawn</returns>
+        /// <returns>number of entries gone through, drawn or not</returns>
         private int DrawCaseInfo(Graphics g, float leftOffset, float topOffset, float fileInfoWidth, float fileInfoHeight, int startIndex, float fontSize)
         {
             // One font size for all rows, chosen by the caller from the entry count.
@@ -467,7 +469,6 @@ namespace CDBurnerXP.Printing
             // When startIndex is past the end, linesToPrint goes negative and nothing is drawn.
             int numberOfLines = (int)Math.Floor((fileInfoHeight) / heigth);
             int linesToPrint = Math.Min(numberOfLines, m_FilesAndFolders.Count - startIndex);
-            int drawn = 0;
 
             // text print area
             RectangleF textrect = new RectangleF(print.X + leftOffset, print.Y + topOffset, 20, heigth);
@@ -550,12 +551,13 @@ namespace CDBurnerXP.Printing
                     // row.
                     textrect.Y += heigth;
                     textrect.X = print.X + leftOffset;
-                    drawn++;
                 }
             }
-            // Counts drawn rows, which can be fewer than the loop steps when entries have empty
-            // names.
-            return drawn;
+            fnt.Dispose();
+            format.Dispose();
+            // Counts the loop steps, entries with empty names too, so the next column starts
+            // after them.
+            return linesToPrint;
         }
         
         /// <summary>
@@ -702,7 +704,7 @@ namespace CDBurnerXP.Printing
                     // continues at the index returned by the first.
                     fontSize = m_FilesAndFolders.Count <= 59 ? 8 : m_FilesAndFolders.Count <= 67 ? 7 : 6;
                     // we don't care about the bottom border, let the lines go outside the printing zone(are not visible)
-                    filesDrawn = DrawCaseInfo(g, print.X + 400, 8f, 360, print.Height - 8, 0, fontSize);
+                    filesDrawn = DrawCaseInfo(g, 400, 8f, 360, print.Height - 8, 0, fontSize);
                     DrawCaseInfo(g, 15, 50f, 360, print.Height - 50, filesDrawn, fontSize);
                 }
                 else
