@@ -157,7 +157,8 @@ namespace CDBurnerXP.Forms
                 // Do we possibly need to show the notification that the target drive with FAT32 file system cannot hold files greater than 4GB?
                 if (bytesRequired > fatMaxFileSize)
                 {
-                    // TargetLocation, so a null location is the temp path that is checked.
+                    // TargetLocation gives the temp path for a null location, the folder whose
+                    // space is checked below.
                     string rootPath = Microsoft.Win32.Kernel32.GetVolumePathName(dlg.TargetLocation);
 
                     // Get a list of all devices on the computer.
