@@ -12,15 +12,14 @@ namespace CDBurnerXP.Burning
         // Methods
         public static string GetRemainingTime(TimeSpan elapsed, int progress)
         {
-            string remainingString;
             if (progress == 0)
             {
-                m_Pause = new TimeSpan(0L);
+                m_Pause = TimeSpan.Zero;
                 m_StartPause = DateTime.MinValue;
             }
             // Below 2% or at 100% the rate is too unreliable to extrapolate, so only the Init
             // estimate is shown, or "-" when there is none.
-            if ((progress < 2) | (progress >= 100))
+            if ((progress < 2) || (progress >= 100))
             {
                 if (m_LastProgress != progress)
                 {
@@ -38,8 +37,7 @@ namespace CDBurnerXP.Burning
                     {
                         Reset();
                     }
-                    remainingString = "-";
-                    return remainingString;
+                    return "-";
                 }
             }
             // After Forget, time spent before the restart point is discounted and progress is
@@ -53,16 +51,16 @@ namespace CDBurnerXP.Burning
             {
                 m_LastProgress = progress;
                 // Milliseconds per percent over the whole run, e.g. 60000 ms at 10% gives 6000.
-                double num1 = elapsed.TotalMilliseconds / ((double)progress);
-                double num2 = elapsed.TotalMilliseconds - m_lastChangedElapsedTime.TotalMilliseconds;
+                double msPerPercent = elapsed.TotalMilliseconds / progress;
+                double msSinceLastChange = elapsed.TotalMilliseconds - m_lastChangedElapsedTime.TotalMilliseconds;
                 // Weights the time of the latest one-percent step twice against the overall
                 // average, so recent speed dominates: (2*4000 + 6000)/3 ≈ 4667 ms per percent.
-                num1 = ((num2 * 2.0) + num1) / 3.0;
+                msPerPercent = ((msSinceLastChange * 2.0) + msPerPercent) / 3.0;
                 try
                 {
-                    TimeSpan span = TimeSpan.FromMilliseconds(num1 * (100 - progress));
+                    TimeSpan remaining = TimeSpan.FromMilliseconds(msPerPercent * (100 - progress));
                     // Whole seconds only; a value too large for Int32 keeps the previous estimate.
-                    m_LastRemainingTime = new TimeSpan(0, 0, Convert.ToInt32(span.TotalSeconds));
+                    m_LastRemainingTime = new TimeSpan(0, 0, Convert.ToInt32(remaining.TotalSeconds));
                 }
                 catch (OverflowException)
                 {
@@ -74,21 +72,20 @@ namespace CDBurnerXP.Burning
             {
                 // Between progress changes the last estimate just counts down by the wall time
                 // passed.
-                TimeSpan span2 = elapsed - m_LastElapsedTime;
+                TimeSpan passed = elapsed - m_LastElapsedTime;
                 m_LastElapsedTime = elapsed;
-                m_LastRemainingTime -= span2;
+                m_LastRemainingTime -= passed;
             }
             // Above one minute the plural format is used; both formats receive the fractional
             // minute count.
             if (m_LastRemainingTime.TotalMinutes > 1)
             {
-                remainingString = string.Format(MinutesString, m_LastRemainingTime.TotalMinutes);
+                return string.Format(MinutesString, m_LastRemainingTime.TotalMinutes);
             }
             else
             {
-                remainingString = string.Format(MinuteString, m_LastRemainingTime.TotalMinutes);
+                return string.Format(MinuteString, m_LastRemainingTime.TotalMinutes);
             }
-            return remainingString;
         }
 
         public static void Init(long bytes, long bytesPerSecond)
@@ -112,11 +109,11 @@ namespace CDBurnerXP.Burning
         public static void Reset()
         {
             m_LastProgress = 0;
-            m_LastElapsedTime = new TimeSpan(0L);
-            m_LastRemainingTime = new TimeSpan(0L);
-            m_InitValue = new TimeSpan(0L);
-            m_lastChangedElapsedTime = new TimeSpan(0L);
-            m_ForgetTime = new TimeSpan(0L);
+            m_LastElapsedTime = TimeSpan.Zero;
+            m_LastRemainingTime = TimeSpan.Zero;
+            m_InitValue = TimeSpan.Zero;
+            m_lastChangedElapsedTime = TimeSpan.Zero;
+            m_ForgetTime = TimeSpan.Zero;
         }
 
 
