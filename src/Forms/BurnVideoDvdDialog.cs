@@ -47,7 +47,7 @@ namespace CDBurnerXP.Forms
         base.NumberOfCopies = value;
         // The control's minimum is 1, so zero or negative counts are raised to 1 here; assigning a
         // value below Minimum would otherwise throw.
-        numCopies.Value = System.Convert.ToInt32((value > 0 ? value : 1));
+        numCopies.Value = value > 0 ? value : 1;
       }
     }
 
@@ -625,8 +625,7 @@ namespace CDBurnerXP.Forms
           else
           {
             // Disc was burned at the set speed
-            string s = string.Format(RM.GetString("Burning process is successfully completed at speed {0}"), burnSpeedText);
-            lvwStatus.AddItem(CDBurnerXP.Controls.LogListView.LogType.Information, s);
+            lvwStatus.AddItem(CDBurnerXP.Controls.LogListView.LogType.Information, string.Format(RM.GetString("Burning process is successfully completed at speed {0}"), burnSpeedText));
 
             // The total time is rounded to whole seconds before it is shown.
             TimeSpan runningTime = Utility.TimeSpanSeconds(m_ElapsedTime - m_StartTime);
@@ -675,11 +674,11 @@ namespace CDBurnerXP.Forms
       // 100, which HandleWriteComplete also uses.
       prgProgress.Value = percent;
 
-      if ((percent > 0))
+      if (percent > 0)
       {
         // Frames 1 to 18 are the burning animation. It is started once, on the first non-zero
         // progress report.
-        if ((Animation.FirstFrame != 1))
+        if (Animation.FirstFrame != 1)
         {
           Animation.FirstFrame = 1;
           Animation.LastFrame = 18;

@@ -272,8 +272,8 @@ namespace CDBurnerXP.Forms
             {
                 lvwStatus.AddItem(LogListView.LogType.Error, RM.GetString("Error occured:") + " " + comException.Message);
 
-                var berror = new BurnErrorReport(comException);
-                berror.ShowErrorAndAskForReport(this, loggingEnabled);
+                var errorReport = new BurnErrorReport(comException);
+                errorReport.ShowErrorAndAskForReport(this, loggingEnabled);
             }
 
             // The UI is reset and the tray unlocked before ejecting, so the eject is not blocked
@@ -385,22 +385,20 @@ namespace CDBurnerXP.Forms
         /// </summary>
         private void timer_Tick(object sender, System.EventArgs e)
         {
-            MethodInvoker startNextBurn = null;
             ((Timer) sender).Stop();
 
             try
             {
-                if (startNextBurn == null)
-                    startNextBurn = delegate
-                    {
-                        // The finished disc is ejected first so the user can insert a blank one
-                        // for the next copy.
-                        if (StarBurnDevice != null)
-                            TryEject(StarBurnDevice);
-                        // The sender is this form and the event args are null; overrides must not
-                        // rely on e.
-                        OnStartBurnClick(this, null);
-                    };
+                MethodInvoker startNextBurn = delegate
+                {
+                    // The finished disc is ejected first so the user can insert a blank one for
+                    // the next copy.
+                    if (StarBurnDevice != null)
+                        TryEject(StarBurnDevice);
+                    // The sender is this form and the event args are null; overrides must not rely
+                    // on e.
+                    OnStartBurnClick(this, null);
+                };
 
                 // BeginInvoke queues the eject and restart on the UI thread after the current
                 // message finishes, rather than calling OnStartBurnClick from inside the tick.
@@ -417,9 +415,9 @@ namespace CDBurnerXP.Forms
             // Runs every 200 ms; elapsed time is measured from m_StartTime, which derived classes
             // must set when the burn starts.
             this.m_ElapsedTime = System.DateTime.Now;
-            var adjusted_elapsed = Utility.TimeSpanSeconds(m_ElapsedTime - m_StartTime);
+            var elapsed = Utility.TimeSpanSeconds(m_ElapsedTime - m_StartTime);
             this.lblTime.Text = string.Format(RM.GetString("Time Elapsed (hh:mm:ss): {0}"),
-                adjusted_elapsed);
+                elapsed);
         }
 
 
@@ -445,8 +443,8 @@ namespace CDBurnerXP.Forms
             // shows 2 minutes and 150 s shows 3 minutes.
             if (timeRemaining.TotalSeconds <= 60)
             {
-                lblRemaining.Text = string.Format(RM.GetString("Time Remaining (hh:mm:ss): {0}", CDBurnerXP.Forms.BaseForm.Culture),
-                    RM.GetString("< 1 minute", CDBurnerXP.Forms.BaseForm.Culture));
+                lblRemaining.Text = string.Format(RM.GetString("Time Remaining (hh:mm:ss): {0}", Culture),
+                    RM.GetString("< 1 minute", Culture));
             }
             else
             {
