@@ -365,7 +365,7 @@ namespace CDBurnerXP
         {
             if (IsPortable())
             {
-                string entry = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
+                string entry = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                 return new IniFile(Path.Combine(entry, "UserSettings.ini"));
             }
 
@@ -471,9 +471,7 @@ namespace CDBurnerXP
             string entry = Path.GetDirectoryName(
                 Assembly.GetEntryAssembly().Location);
             IniFile configFile = new IniFile(Path.Combine(entry, "Config.ini"));
-            bool portable = configFile.GetBoolValue("CDBurnerXP", "Portable", false);
-
-            return portable;
+            return configFile.GetBoolValue("CDBurnerXP", "Portable", false);
         }
 
         /// <summary>

@@ -26,14 +26,9 @@ namespace CDBurnerXP
 		/// </summary>
 		private RegistryKey GetHkcuKey()
 		{
-			RegistryKey hkcuKey;
-
-			hkcuKey = Registry.CurrentUser;
 			// CreateSubKey opens the key or creates it when missing, so reading a setting also
 			// creates the base key.
-			hkcuKey = hkcuKey.CreateSubKey(this.m_BaseKey);
-
-			return hkcuKey;
+			return Registry.CurrentUser.CreateSubKey(this.m_BaseKey);
 		}
 
 		/// <summary>

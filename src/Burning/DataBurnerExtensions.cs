@@ -92,11 +92,11 @@ namespace CDBurnerXP.Burning
 
 			foreach (DataFile dataBurnerFile in dataFiles)
 			{
-				var f = dataBurnerFile as DataFolder;
+				var folder = dataBurnerFile as DataFolder;
 
-				if (f != null)
+				if (folder != null)
 				{
-					sum += CountFiles(f.Files);
+					sum += CountFiles(folder.Files);
 				}
 				else
 				{

@@ -1,6 +1,5 @@
 using System;
-using System.Text;
-using RocketDivision.StarBurnX;using CDBurnerXP.IO;
+using CDBurnerXP.IO;
 
 namespace CDBurnerXP.Burning
 {

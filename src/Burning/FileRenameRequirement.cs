@@ -20,7 +20,7 @@ namespace CDBurnerXP.Burning
             this.originalName = dataItem.Name;
             // A folder item is identified by whether it implements IDataFolder; everything else
             // counts as a file.
-            this.isFolder = dataItem as IDataFolder != null;
+            this.isFolder = dataItem is IDataFolder;
             this.newName = newName;
             this.pathOnDisc = pathOnDisc;
         }

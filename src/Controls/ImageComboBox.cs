@@ -62,7 +62,7 @@ namespace CDBurnerXP.Controls
 				// Right-to-left draws no icon but still reserves its width, trimmed from the right
 				// edge.
 				using (SolidBrush brush = new SolidBrush(e.ForeColor))
-					e.Graphics.DrawString(itemText, base.Font, brush, new RectangleF((float)e.Bounds.X, (float)e.Bounds.Y, (float)(e.Bounds.Width - width), (float)e.Bounds.Height), stringFormat);
+					e.Graphics.DrawString(itemText, base.Font, brush, new RectangleF(e.Bounds.X, e.Bounds.Y, e.Bounds.Width - width, e.Bounds.Height), stringFormat);
 				stringFormat.Dispose();
 				return;
 			}
@@ -72,7 +72,7 @@ namespace CDBurnerXP.Controls
 				e.Graphics.DrawImageUnscaled(image, e.Bounds);
 			}
 			using (SolidBrush brush = new SolidBrush(e.ForeColor))
-				e.Graphics.DrawString(itemText, base.Font, brush, new RectangleF((float)(e.Bounds.X + width), (float)e.Bounds.Y, (float)e.Bounds.Width, (float)e.Bounds.Height), stringFormat);
+				e.Graphics.DrawString(itemText, base.Font, brush, new RectangleF(e.Bounds.X + width, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height), stringFormat);
 			stringFormat.Dispose();
 		}
 	}

@@ -75,7 +75,7 @@ namespace CDBurnerXP.Controls
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			if ((Width > 0))
+			if (Width > 0)
 			{
 				if (Columns.ContainsKey("Events"))
 					Columns["Events"].Width = this.Width - Columns["Time"].Width - Columns["Icons"].Width - 25;//(worst case) + 1 for inset/rounding errors

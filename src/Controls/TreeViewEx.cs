@@ -48,7 +48,7 @@ namespace CDBurnerXP.Controls
             base.OnBeforeLabelEdit(e);
             // The label editor is a child "Edit" window of the tree, so it is looked up after the
             // base call has started the edit.
-            m_EditBox = Microsoft.Win32.User32.FindWindowEx(Handle, IntPtr.Zero, "Edit", null);
+            m_EditBox = User32.FindWindowEx(Handle, IntPtr.Zero, "Edit", null);
         }
 
         protected override void OnAfterLabelEdit(NodeLabelEditEventArgs e)

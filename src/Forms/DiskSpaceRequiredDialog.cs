@@ -179,7 +179,7 @@ namespace CDBurnerXP.Forms
                 }
 
                 // Are there other issues with the required minimum disk space?
-                return dlg.EnoughFreeSpaceAvailable ? true : dlg.ShowDialog(owner) != DialogResult.Cancel;
+                return dlg.EnoughFreeSpaceAvailable || dlg.ShowDialog(owner) != DialogResult.Cancel;
             }
         }
     }

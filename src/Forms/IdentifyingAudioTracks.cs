@@ -193,7 +193,7 @@ namespace CDBurnerXP.Forms
         {
             if (m_CurrentTrack != null)
             {
-                m_CurrentTrack.Progress = (short)e.ProgressPercentage;
+                m_CurrentTrack.Progress = e.ProgressPercentage;
                 olvProgress.RefreshObject(m_CurrentTrack);
             }
         }
