@@ -67,7 +67,7 @@ namespace CsLib.Tests
                     return true;
                 pressed = true;
                 ComboBox fileSystem = FormTester.Field<ComboBox>(dialog, "cboFileSystem");
-                ComboBox version = FormTester.Field<ComboBox>(dialog, "cboIsoLevel");
+                ComboBox version = FormTester.Field<ComboBox>(dialog, "cboUdfVersion");
                 Assert.Equal(1, fileSystem.SelectedIndex);
                 Assert.Equal("1.02", version.Text);
                 Assert.Equal(new[] { "File or directory names can not be longer than 127 characters. | " }, Restrictions(dialog));
@@ -131,7 +131,7 @@ namespace CsLib.Tests
             FormTester.ShowUntil(dialog, () => true, () =>
             {
                 Assert.False(FormTester.Field<ComboBox>(dialog, "cboFileSystem").Enabled);
-                Assert.False(FormTester.Field<ComboBox>(dialog, "cboIsoLevel").Enabled);
+                Assert.False(FormTester.Field<ComboBox>(dialog, "cboUdfVersion").Enabled);
                 Assert.Equal("Why can't I change the file system?", FormTester.Field<WebLink>(dialog, "linkFileSystems").Text);
             });
         }

@@ -61,28 +61,28 @@ namespace CDBurnerXP.Forms
 			switch (dataImage.FileSystemVersion)
 			{
 				case STARBURN_UDF_VERSION.STARBURN_UDF_VERSION_1_02:
-					cboIsoLevel.SelectedIndex = 0;
+					cboUdfVersion.SelectedIndex = 0;
 					break;
 				case STARBURN_UDF_VERSION.STARBURN_UDF_VERSION_1_50:
-					cboIsoLevel.SelectedIndex = 1;
+					cboUdfVersion.SelectedIndex = 1;
 					break;
 				case STARBURN_UDF_VERSION.STARBURN_UDF_VERSION_2_00:
-					cboIsoLevel.SelectedIndex = 2;
+					cboUdfVersion.SelectedIndex = 2;
 					break;
 				case STARBURN_UDF_VERSION.STARBURN_UDF_VERSION_2_01:
-					cboIsoLevel.SelectedIndex = 3;
+					cboUdfVersion.SelectedIndex = 3;
 					break;
 				case STARBURN_UDF_VERSION.STARBURN_UDF_VERSION_2_50:
-					cboIsoLevel.SelectedIndex = 4;
+					cboUdfVersion.SelectedIndex = 4;
 					break;
 				case STARBURN_UDF_VERSION.STARBURN_UDF_VERSION_2_60:
-					cboIsoLevel.SelectedIndex = 5;
+					cboUdfVersion.SelectedIndex = 5;
 					break;
 				// An unrecognised version leaves no version selected; choosing UDF later selects
 				// 1.02.
 				default:
-					cboIsoLevel.SelectedIndex = -1;
-					cboIsoLevel.Enabled = false;
+					cboUdfVersion.SelectedIndex = -1;
+					cboUdfVersion.Enabled = false;
 					break;
 			}
 
@@ -91,9 +91,9 @@ namespace CDBurnerXP.Forms
 			if (dataImage.IsImported)
 			{
 				cboFileSystem.Enabled = false;
-				lblIsoLevel.Enabled = false;
+				lblUdfVersion.Enabled = false;
 				lblFileSystem.Enabled = false;
-				cboIsoLevel.Enabled = false;
+				cboUdfVersion.Enabled = false;
 				linkFileSystems.Text = RM.GetString("Why can't I change the file system?");
 			}
 		}
@@ -105,21 +105,21 @@ namespace CDBurnerXP.Forms
 				// Any index other than 1 is treated as ISO/Joliet, which has no version choice.
 				case 0:
 				default:
-					cboIsoLevel.Enabled = false;
-					lblIsoLevel.Enabled = false;
+					cboUdfVersion.Enabled = false;
+					lblUdfVersion.Enabled = false;
 					break;
 				case 1:
-					cboIsoLevel.Enabled = true;
-					lblIsoLevel.Enabled = true;
-					if (cboIsoLevel.SelectedIndex == -1)
-						cboIsoLevel.SelectedIndex = 0;
+					cboUdfVersion.Enabled = true;
+					lblUdfVersion.Enabled = true;
+					if (cboUdfVersion.SelectedIndex == -1)
+						cboUdfVersion.SelectedIndex = 0;
 					break;
 			}
 
 			RefreshLimitations();
 		}
 
-		private void cboIsoLevel_SelectedIndexChanged(object sender, EventArgs e)
+		private void cboUdfVersion_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			RefreshLimitations();
 		}
@@ -129,15 +129,15 @@ namespace CDBurnerXP.Forms
 			var limitations = new List<LimitationInfo>();
 
 			// Indexes 2 to 4 are UDF 2.00, 2.01 and 2.50 in the designer item order; index 5
-			// (2.60) falls to the next check. Reordering cboIsoLevel items breaks these ranges and
+			// (2.60) falls to the next check. Reordering cboUdfVersion items breaks these ranges and
 			// the switches in OnLoad and bOK_Click.
-			if ((cboFileSystem.SelectedIndex == 1) && ((cboIsoLevel.SelectedIndex > 1) && (cboIsoLevel.SelectedIndex <= 4)))
+			if ((cboFileSystem.SelectedIndex == 1) && ((cboUdfVersion.SelectedIndex > 1) && (cboUdfVersion.SelectedIndex <= 4)))
 				limitations.Add(new LimitationInfo(
 									   RM.GetString("Only readable by recent OSes (WinXP and later)"),
 									   RM.GetString("Use UDF 1.50 or ISO/Joliet")
 									   ));
 
-			if ((cboFileSystem.SelectedIndex == 1) && (cboIsoLevel.SelectedIndex > 4))
+			if ((cboFileSystem.SelectedIndex == 1) && (cboUdfVersion.SelectedIndex > 4))
 				limitations.Add(new LimitationInfo(
 									   RM.GetString("Only readable by recent OSes (Windows Vista and later)"),
 									   RM.GetString("Use UDF 2.00 or ISO/Joliet")
@@ -177,7 +177,7 @@ namespace CDBurnerXP.Forms
 
 			// Index -1 matches no case, so the stored version stays unchanged. While ISO/Joliet is
 			// selected, a version index left over from UDF is still written.
-			switch (cboIsoLevel.SelectedIndex)
+			switch (cboUdfVersion.SelectedIndex)
 			{
 				case 0:
 					dataImage.FileSystemVersion = STARBURN_UDF_VERSION.STARBURN_UDF_VERSION_1_02;

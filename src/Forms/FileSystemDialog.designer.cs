@@ -43,8 +43,8 @@ namespace CDBurnerXP.Forms
 			this.lblInfo = new System.Windows.Forms.Label();
 			this.lblFileSystem = new System.Windows.Forms.Label();
 			this.cboFileSystem = new System.Windows.Forms.ComboBox();
-			this.cboIsoLevel = new System.Windows.Forms.ComboBox();
-			this.lblIsoLevel = new System.Windows.Forms.Label();
+			this.cboUdfVersion = new System.Windows.Forms.ComboBox();
+			this.lblUdfVersion = new System.Windows.Forms.Label();
 			this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
 			this.separator1 = new CDBurnerXP.Controls.Separator();
 			this.olvRestrictions = new CDBurnerXP.Controls.ObjectListView();
@@ -119,39 +119,39 @@ namespace CDBurnerXP.Forms
 			this.cboFileSystem.TabIndex = 1;
 			this.cboFileSystem.SelectedIndexChanged += new System.EventHandler(this.cboFileSystem_SelectedIndexChanged);
 			// 
-			// cboIsoLevel
+			// cboUdfVersion
 			// 
-			this.cboIsoLevel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.cboUdfVersion.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
-			this.cboIsoLevel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.cboIsoLevel.Enabled = false;
-			this.cboIsoLevel.FormattingEnabled = true;
-			this.cboIsoLevel.Items.AddRange(new object[] {
+			this.cboUdfVersion.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cboUdfVersion.Enabled = false;
+			this.cboUdfVersion.FormattingEnabled = true;
+			this.cboUdfVersion.Items.AddRange(new object[] {
             "1.02",
             "1.50",
             "2.00",
             "2.01",
             "2.50",
             "2.60"});
-			this.cboIsoLevel.Location = new System.Drawing.Point(64, 30);
-			this.cboIsoLevel.Margin = new System.Windows.Forms.Padding(0, 3, 0, 3);
-			this.cboIsoLevel.Name = "cboIsoLevel";
-			this.cboIsoLevel.Size = new System.Drawing.Size(173, 21);
-			this.cboIsoLevel.TabIndex = 3;
-			this.cboIsoLevel.SelectedIndexChanged += new System.EventHandler(this.cboIsoLevel_SelectedIndexChanged);
+			this.cboUdfVersion.Location = new System.Drawing.Point(64, 30);
+			this.cboUdfVersion.Margin = new System.Windows.Forms.Padding(0, 3, 0, 3);
+			this.cboUdfVersion.Name = "cboUdfVersion";
+			this.cboUdfVersion.Size = new System.Drawing.Size(173, 21);
+			this.cboUdfVersion.TabIndex = 3;
+			this.cboUdfVersion.SelectedIndexChanged += new System.EventHandler(this.cboUdfVersion_SelectedIndexChanged);
 			// 
-			// lblIsoLevel
+			// lblUdfVersion
 			// 
-			this.lblIsoLevel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			this.lblUdfVersion.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
-			this.lblIsoLevel.AutoSize = true;
-			this.lblIsoLevel.Location = new System.Drawing.Point(0, 27);
-			this.lblIsoLevel.Margin = new System.Windows.Forms.Padding(0, 0, 3, 0);
-			this.lblIsoLevel.Name = "lblIsoLevel";
-			this.lblIsoLevel.Size = new System.Drawing.Size(45, 27);
-			this.lblIsoLevel.TabIndex = 2;
-			this.lblIsoLevel.Text = "&Version:";
-			this.lblIsoLevel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.lblUdfVersion.AutoSize = true;
+			this.lblUdfVersion.Location = new System.Drawing.Point(0, 27);
+			this.lblUdfVersion.Margin = new System.Windows.Forms.Padding(0, 0, 3, 0);
+			this.lblUdfVersion.Name = "lblUdfVersion";
+			this.lblUdfVersion.Size = new System.Drawing.Size(45, 27);
+			this.lblUdfVersion.TabIndex = 2;
+			this.lblUdfVersion.Text = "&Version:";
+			this.lblUdfVersion.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// tableLayoutPanel
 			// 
@@ -161,9 +161,9 @@ namespace CDBurnerXP.Forms
 			this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
 			this.tableLayoutPanel.Controls.Add(this.lblFileSystem, 0, 0);
-			this.tableLayoutPanel.Controls.Add(this.cboIsoLevel, 1, 1);
+			this.tableLayoutPanel.Controls.Add(this.cboUdfVersion, 1, 1);
 			this.tableLayoutPanel.Controls.Add(this.cboFileSystem, 1, 0);
-			this.tableLayoutPanel.Controls.Add(this.lblIsoLevel, 0, 1);
+			this.tableLayoutPanel.Controls.Add(this.lblUdfVersion, 0, 1);
 			this.tableLayoutPanel.Location = new System.Drawing.Point(12, 43);
 			this.tableLayoutPanel.Name = "tableLayoutPanel";
 			this.tableLayoutPanel.RowCount = 2;
@@ -266,8 +266,8 @@ namespace CDBurnerXP.Forms
 		private System.Windows.Forms.Label lblInfo;
 		private System.Windows.Forms.Label lblFileSystem;
 		private System.Windows.Forms.ComboBox cboFileSystem;
-		private System.Windows.Forms.ComboBox cboIsoLevel;
-		private System.Windows.Forms.Label lblIsoLevel;
+		private System.Windows.Forms.ComboBox cboUdfVersion;
+		private System.Windows.Forms.Label lblUdfVersion;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
 		private CDBurnerXP.Controls.Separator separator1;
 		private CDBurnerXP.Controls.ObjectListView olvRestrictions;
